@@ -30,11 +30,22 @@ namespace ExcelToPDF
                 ScreenUpdating = false,
                 DisplayAlerts = false
             };
-            Xl.Workbook excelWorkbook = app.Workbooks.Open(inputFile);
+            Xl.Workbook excelWorkbook;
+            try
+            {
+                excelWorkbook = app.Workbooks.Open(inputFile);
+            }
+            catch
+            {
+                // Quits even when opening throws, so the Excel process is not left running.
+                app.Quit();
+                throw;
+            }
             if (excelWorkbook == null)
             {
                 app.Quit();
                 Console.Error.WriteLine("InputFile not found '$" + inputFile + "'");
+                Environment.ExitCode = 1;
                 return;
             }
             try
@@ -44,6 +55,7 @@ namespace ExcelToPDF
             catch (Exception e)
             {
                 Console.Error.WriteLine(e.ToString());
+                Environment.ExitCode = 1;
             }
             finally
             {
